@@ -59,6 +59,7 @@ public static class Host
 		EngineLoop.quit = false;
 		EngineLoop.RegisterScene ("Sceene1", Sceene1.Build);
 		EngineLoop.LoadScene ("Sceene1");
+		Pass (0.02);
 	}
 
 	public static void Run (string command)
@@ -88,7 +89,8 @@ public static class Host
 			Console.WriteLine ("commands: click NAME|#N HANDLER, pause, resume, wait N, screen");
 			break;
 		}
-		Watch ();
+		// A player's next tap comes a frame later at the soonest.
+		Pass (0.02);
 	}
 
 	/// <summary>Runs frames for that many seconds: real ones, or steps of the clock in the tests. A paused app runs none.</summary>

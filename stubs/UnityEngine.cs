@@ -37,7 +37,7 @@ namespace UnityEngine
 				if (pair.Key is Component from && !(from is Transform)) {
 					for (var type = from.GetType (); type != typeof(Component); type = type.BaseType) {
 						foreach (var field in type.GetFields (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
-							if (field.IsNotSerialized) {
+							if (field.IsDefined (typeof(NonSerializedAttribute))) {
 								continue;
 							}
 							var value = field.GetValue (from);

@@ -15,10 +15,13 @@ using Xunit;
 public abstract class Harness : IDisposable
 {
 	readonly string prefs = Path.GetTempFileName ();
+	/// <summary>What the game and the stand-ins printed.</summary>
+	protected readonly StringWriter output = new StringWriter ();
 
 	protected Harness ()
 	{
 		File.Delete (prefs);
+		Console.SetOut (output);
 		PlayerPrefs.Path = prefs;
 		CultureInfo.CurrentUICulture = new CultureInfo ("en-US");
 	}
@@ -51,6 +54,19 @@ public abstract class Harness : IDisposable
 	protected static string[] Chat => Host.Bubbles ().Select (Host.Describe).ToArray ();
 
 	protected static string Label (string name) => GameObject.Find (name).GetComponent<Text> ().text;
+
+	protected static bool Open (string panel) => GameObject.Find (panel) != null;
+
+	/// <summary>Moves a saved time back, as if that many seconds of real time had passed.</summary>
+	protected static void Ago (string key, double seconds) => PlayerPrefs.SetString (key, DateTime.Now.AddSeconds (-seconds).ToBinary ().ToString ());
+
+	/// <summary>Answers the first choice on the left and comes to the real-time wait after it.</summary>
+	protected void StartToTheWait ()
+	{
+		StartToFirstChoice ();
+		Run ("click buttonLeft OnLeftButtonClick", "wait 8");
+		Assert.True (TextBox.isWaiting);
+	}
 
 	/// <summary>Plays from a first start to the first choice.</summary>
 	protected void StartToFirstChoice ()
