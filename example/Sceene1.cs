@@ -23,12 +23,6 @@ public static class Sceene1
 		["panelMap"] = "_closeMap",
 	};
 
-	static readonly Dictionary<string, string> previousMessages = new Dictionary<string, string> {
-		["EN"] = "Did you get my letter?",
-		["DE"] = "Hast du meinen Brief bekommen?",
-		["HU"] = "Megkaptad a levelemet?",
-	};
-
 	static GameObject Obj (string name, Transform parent = null, bool active = true)
 	{
 		var made = new GameObject (name);
@@ -65,6 +59,14 @@ public static class Sceene1
 		return prefab;
 	}
 
+	/// <summary>The earlier messages in one language, hidden until the player loads them.</summary>
+	static GameObject Previous (string language, string message, Transform chat)
+	{
+		var container = Obj ("PreviousMessages" + language, chat, false);
+		Label ("PreviousMessage", container.transform, message);
+		return container;
+	}
+
 	public static void Build ()
 	{
 		var textBox = Add<TextBoxManager> ("TextBoxManager");
@@ -86,13 +88,9 @@ public static class Sceene1
 		textBox.blinking.GetComponent<Image> ().enabled = false;
 		textBox.blinking.AddComponent<Animator> ();
 		textBox.loadPreviousMessagesButton = Obj ("LoadPreviousMessagesButton", canvas, false);
-		textBox.previousMessagesContainerEN = Obj ("PreviousMessagesEN", textBox.scrollRect.transform, false);
-		textBox.previousMessagesContainerDE = Obj ("PreviousMessagesDE", textBox.scrollRect.transform, false);
-		textBox.previousMessagesContainerHU = Obj ("PreviousMessagesHU", textBox.scrollRect.transform, false);
-		foreach (var language in previousMessages) {
-			var container = language.Key == "EN" ? textBox.previousMessagesContainerEN : language.Key == "DE" ? textBox.previousMessagesContainerDE : textBox.previousMessagesContainerHU;
-			Label ("PreviousMessage", container.transform, language.Value);
-		}
+		textBox.previousMessagesContainerEN = Previous ("EN", "Did you get my letter?", textBox.scrollRect.transform);
+		textBox.previousMessagesContainerDE = Previous ("DE", "Hast du meinen Brief bekommen?", textBox.scrollRect.transform);
+		textBox.previousMessagesContainerHU = Previous ("HU", "Megkaptad a levelemet?", textBox.scrollRect.transform);
 
 		var gameMusic = Obj ("GameMusic");
 		Sound (gameMusic, "music");
