@@ -7,11 +7,13 @@ using Xunit;
 /// <summary>Jobs 4 to 16, each run as the player would, through the scene the start builds.</summary>
 public class JobTests : Harness
 {
-	[Fact]
-	public void JumpBackRewindsToTheChoice ()
+	[Theory]
+	[InlineData ("buttonLeft OnLeftButtonClick")]
+	[InlineData ("buttonRight OnRightButtonClick")]
+	public void JumpBackRewindsToTheChoice (string reply)
 	{
 		StartToFirstChoice ();
-		Run ("click buttonLeft OnLeftButtonClick", "wait 2", "click #8 OnClickMessageMe");
+		Run ("click " + reply, "wait 2", "click #8 OnClickMessageMe");
 		Assert.True (Open ("panelJumpBackInStory"));
 		Run ("click panelJumpBackInStory OnClickPanelNo");
 		Assert.False (Open ("panelJumpBackInStory"));

@@ -7,16 +7,6 @@ using Xunit;
 public class RuleTests : Harness
 {
 	[Fact]
-	public void JumpingBackFromARightReplyForgetsThatChoice ()
-	{
-		StartToFirstChoice ();
-		Run ("click buttonRight OnRightButtonClick", "wait 2", "click #8 OnClickMessageMe", "click panelJumpBackInStory OnClickPanelYes", "wait 1");
-		Assert.Equal (7, Chat.Length);
-		Assert.True (TextBox.buttonRight.activeInHierarchy);
-		Assert.Equal (0, PlayerPrefs.GetInt ("16_LINE_BUTTON"));
-	}
-
-	[Fact]
 	public void ASecondStartReplaysEverySavedChoiceIntoItsChapter ()
 	{
 		StartToTheWait ();
