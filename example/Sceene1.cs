@@ -132,8 +132,9 @@ public static class Sceene1
 		localisation._textBoxManager = textBox;
 		var homes = new Dictionary<string, Transform> ();
 		foreach (var panel in panelLabels) {
+			var home = ((GameObject)typeof(SettingsController).GetField (panel.Key).GetValue (settings)).transform;
 			foreach (var label in panel.Value.Split (' ')) {
-				homes [label] = ((GameObject)typeof(SettingsController).GetField (panel.Key).GetValue (settings)).transform;
+				homes [label] = home;
 			}
 		}
 		foreach (var field in typeof(LocalisationManager).GetFields ()) {
