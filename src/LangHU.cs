@@ -241,7 +241,7 @@ public class LangHU : Lang
 
 	public override string Active {
 		get {
-			return "Inaktív";
+			return "Aktív";
 		}
 	}
 

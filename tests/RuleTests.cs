@@ -29,8 +29,10 @@ public class RuleTests : Harness
 	[InlineData (3700, "[ Active 1 hour ago ]")]
 	[InlineData (3 * 3600, "[ Active 3 hours ago ]")]
 	[InlineData (30 * 3600, "Last active more than a day ago")]
-	public void TheHeaderTellsHowLongAgoTheOtherSideWasActive (int secondsAgo, string header)
+	[InlineData (150, "[ Aktív 2 perce  ]", "hu-HU")]
+	public void TheHeaderTellsHowLongAgoTheOtherSideWasActive (int secondsAgo, string header, string device = "en-US")
 	{
+		System.Globalization.CultureInfo.CurrentUICulture = new System.Globalization.CultureInfo (device);
 		StartToTheWait ();
 		Ago ("NOTIFICATION_SET_LASTACTIVE_TIME", secondsAgo);
 		Run ("wait 3");
