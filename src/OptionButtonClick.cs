@@ -43,6 +43,11 @@ public class OptionButtonClick : MonoBehaviour
 
     public void OnLeftButtonClick()
     {
+        // Only the first tap on either button counts until the buttons are shown again.
+        if (isClicked)
+        {
+            return;
+        }
 
         InstantiateSpeechMe();
 
@@ -64,6 +69,10 @@ public class OptionButtonClick : MonoBehaviour
 
     public void OnRightButtonClick()
     {
+        if (isClicked)
+        {
+            return;
+        }
         InstantiateSpeechMe();
 
         newSpeechMe.GetComponentInChildren<Text>().text = theTextBox.buttonRightString;
@@ -89,6 +98,8 @@ public class OptionButtonClick : MonoBehaviour
 
     public void HandleButtonClick()
     {
+        theTextBox.buttonLeft.GetComponent<OptionButtonClick>().isClicked = true;
+        theTextBox.buttonRight.GetComponent<OptionButtonClick>().isClicked = true;
 
         // The first line equal to the marker becomes the current line.
         int targetLength = System.Array.IndexOf(theTextBox.textLines, targetChapterLine);

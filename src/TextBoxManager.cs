@@ -643,6 +643,8 @@ public class TextBoxManager : MonoBehaviour {
 	{
 		buttonLeft.SetActive (true);
 		buttonRight.SetActive (true);
+		buttonLeft.GetComponent<OptionButtonClick> ().isClicked = false;
+		buttonRight.GetComponent<OptionButtonClick> ().isClicked = false;
 
 		if (animatorTypingGif != null && typingGif.activeInHierarchy) {
 			animatorTypingGif.SetTrigger ("FadeOut");

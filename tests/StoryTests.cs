@@ -39,9 +39,11 @@ public class StoryTests : Harness
 	public void AReplyIsSentSavedAndTheStoryGoesOnInItsChapter (string click, int saved, string reply, string next)
 	{
 		StartToFirstChoice ();
-		Run ("click " + click);
+		Run ("click " + click, "click buttonLeft OnLeftButtonClick", "click buttonRight OnRightButtonClick");
 		Assert.Equal (reply, Chat [^1]);
+		Assert.Equal (8, Chat.Length);
 		Assert.Equal (saved, PlayerPrefs.GetInt ("16_LINE_BUTTON"));
+		Assert.Equal (0, PlayerPrefs.GetInt ("17_LINE_BUTTON"));
 		Assert.Equal ("FadeOut", TextBox.animatorButtons.trigger);
 
 		Run ("wait 5");
