@@ -559,7 +559,10 @@ public class TextBoxManager : MonoBehaviour {
 	{
 		currentLine++;
 
-		if (textLines [currentLine].StartsWith ("&")) {
+		//Past the last line (a file without a final line break) counts as an empty line
+		if (currentLine >= textLines.Length) {
+			typeOfLineAfter = "Enter";
+		} else if (textLines [currentLine].StartsWith ("&")) {
 			typeOfLineAfter = "Buttons";
 		} else if (textLines [currentLine].StartsWith ("*")) {
 			typeOfLineAfter = "Description";

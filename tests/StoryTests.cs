@@ -52,6 +52,16 @@ public class StoryTests : Harness
 	}
 
 	[Fact]
+	public void AStoryFileWithoutAFinalLineBreakPlaysToItsLastLine ()
+	{
+		StartToFirstChoice ();
+		TextBox.textLines = TextBox.textLines [..^1];
+		TextBox.textNumberOfLines--;
+		Run ("click buttonRight OnRightButtonClick", "wait 6");
+		Assert.True (Open ("panelGameOver"));
+	}
+
+	[Fact]
 	public void ASecondStartRebuildsTheChatAndGoesOn ()
 	{
 		StartToFirstChoice ();
