@@ -990,7 +990,10 @@ public class TextBoxManager : MonoBehaviour {
 				break;
 				
 			case "Wait":
-				LoadWait ();
+				//The saved line's wait is loaded once, after this loop
+				if (currentLine < savedLine) {
+					LoadWait ();
+				}
 				break;
 				
 			case "Image":
