@@ -990,10 +990,7 @@ public class TextBoxManager : MonoBehaviour {
 				break;
 				
 			case "Wait":
-				//The saved line's wait is loaded once, after this loop
-				if (currentLine < savedLine) {
-					LoadWait ();
-				}
+				LoadWait ();
 				break;
 				
 			case "Image":
@@ -1058,11 +1055,10 @@ public class TextBoxManager : MonoBehaviour {
 			break;
 			
 		case "Wait":
+			//LoadWait in the loop above has already loaded this wait
 			if (PlayerPrefs.GetInt ("FASTMODE") == 2) {
-				WaitFastModeOn ();
 				NextTextLine ();
 			}	else {
-				LoadWait ();
 				waitBox.SetActive (true);
 				greenDot.SetActive (false);
 				redDot.SetActive (true);
