@@ -36,7 +36,7 @@ public class JumpBackInStory : MonoBehaviour
     {
         settingsManager.PlayClickSoundOnClick();
 
-        buttonText = this.gameObject.GetComponentInChildren<Text>().text.ToString();
+        buttonText = this.gameObject.GetComponentInChildren<Text>().text;
 
         Debug.Log(buttonText);
 

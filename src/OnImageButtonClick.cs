@@ -22,6 +22,6 @@ public class OnImageButtonClick : MonoBehaviour
     {
         settingManager.OnSmallImageClick();
         smallImageName = smallImage.sprite.name;
-        settingManager.bigImage.sprite = (Sprite)Resources.Load<Sprite>("Images/Full" + smallImageName);
+        settingManager.bigImage.sprite = Resources.Load<Sprite>("Images/Full" + smallImageName);
     }
 }

@@ -225,7 +225,7 @@ public class TextBoxManager : MonoBehaviour {
 		//Setting the game's start time
 		if (PlayerPrefs.GetString ("START_TIME") == string.Empty) {
 			messageTimeText.text = DateTime.Today.DayOfWeek.ToString ().ToUpper () + ", " + DateTime.Now.ToString ("HH:mm");
-			PlayerPrefs.SetString ("START_TIME", messageTimeText.text.ToString ());
+			PlayerPrefs.SetString ("START_TIME", messageTimeText.text);
 		} else {
 			messageTimeText.text = PlayerPrefs.GetString ("START_TIME");
 		}
@@ -657,10 +657,10 @@ public class TextBoxManager : MonoBehaviour {
 			animatorButtons.SetTrigger ("FadeIn");
 		}
 		
-		string tempstring1 = textLines [currentLine].ToString ();
+		string tempstring1 = textLines [currentLine];
 		
 		currentLine = currentLine + 2;
-		string tempstring2 = textLines [currentLine].ToString ();
+		string tempstring2 = textLines [currentLine];
 		
 		string[] keyValue1 = tempstring1.Split ('#');
 		string[] keyValue2 = tempstring2.Split ('#');
@@ -679,10 +679,10 @@ public class TextBoxManager : MonoBehaviour {
 	{
 		currentLine--;
 		
-		string tempstring1 = textLines [currentLine].ToString ();
+		string tempstring1 = textLines [currentLine];
 		
 		currentLine = currentLine + 2;
-		string tempstring2 = textLines [currentLine].ToString ();
+		string tempstring2 = textLines [currentLine];
 		
 		string[] keyValue1 = tempstring1.Split ('>');
 		string[] keyValue2 = tempstring2.Split ('>');
@@ -694,7 +694,7 @@ public class TextBoxManager : MonoBehaviour {
 	///Chapter namings buttons who starts with -> then jumps to the proper starting with a %
 	public void GoToChapter ()
 	{
-		string tempstring = textLines [currentLine].ToString ();
+		string tempstring = textLines [currentLine];
 		string[] keyValue = tempstring.Split ('>');
 		
 		goToChapter = keyValue [1];
@@ -712,7 +712,7 @@ public class TextBoxManager : MonoBehaviour {
 		Transform spawnedImage = EZ_PoolManager.Spawn (prefabImage, transform.position, transform.rotation);
 		spawnedImage.transform.SetParent (grid.transform, false);
 		
-		string tempstring1 = textLines [currentLine].ToString ();
+		string tempstring1 = textLines [currentLine];
 		string[] keyValue1 = tempstring1.Split (':');
 		imageName = keyValue1 [1];
 		
@@ -729,7 +729,7 @@ public class TextBoxManager : MonoBehaviour {
 	///UpdateMap method placing the onPageMap's currentLocationIcon's position based on the MapX and MapY values providet
 	public void UpdateMap ()
 	{
-		string tempstring = textLines [currentLine].ToString ();
+		string tempstring = textLines [currentLine];
 		string[] keyValue = tempstring.Split (':');
 		
 		string mapNameX = keyValue [1];
@@ -747,7 +747,7 @@ public class TextBoxManager : MonoBehaviour {
 		Transform spawnedAudioMessage = EZ_PoolManager.Spawn (prefabAudio, transform.position, transform.rotation);
 		spawnedAudioMessage.transform.SetParent (grid.transform, false);
 		
-		string tempstring1 = textLines [currentLine].ToString ();
+		string tempstring1 = textLines [currentLine];
 		string[] keyValue1 = tempstring1.Split (':');
 		audioName = keyValue1 [1];
 
@@ -763,7 +763,7 @@ public class TextBoxManager : MonoBehaviour {
 	///ChangeGameMusic method starting with +GameMusic -- Loading fades to the gamemussic gameobject
 	public void ChangeGameMusic ()
 	{
-		string tempstring1 = textLines [currentLine].ToString ();
+		string tempstring1 = textLines [currentLine];
 		string[] keyValue1 = tempstring1.Split (':');
 		string gameMusicAudioName = keyValue1 [1];
 
@@ -775,7 +775,7 @@ public class TextBoxManager : MonoBehaviour {
 	//Also setting up the red/green icons
 	public void Wait ()
 	{
-		string tempstring = textLines [currentLine].ToString ();
+		string tempstring = textLines [currentLine];
 		string[] keyValue = tempstring.Split (':');
 		
 		Int32.TryParse (keyValue [1], out gameWaitSecs);
@@ -888,7 +888,7 @@ public class TextBoxManager : MonoBehaviour {
 		Transform spawnedWaitFastModeOn = EZ_PoolManager.Spawn (prefabWaitFastModeOn, transform.position, transform.rotation);
 		spawnedWaitFastModeOn.transform.SetParent (grid.transform, false);
 
-		string tempstring = textLines [currentLine].ToString ();
+		string tempstring = textLines [currentLine];
 		string[] keyValue = tempstring.Split (':');
 
 		int waitTime = int.Parse (keyValue [1]);
@@ -935,7 +935,7 @@ public class TextBoxManager : MonoBehaviour {
 		DecideTypeOfTextLine ();
 		//If the next line is a SPEECH - calculate the wait time until next line appears
 		if (typeOfLine == "Speech") {
-			int tempstring1 = textLines [currentLine].ToString ().Length;
+			int tempstring1 = textLines [currentLine].Length;
 	
 			if (tempstring1 < 10) {
 				waitSecForNextLine = (readTimeShortest + (UnityEngine.Random.Range (-0.1f, 0.1f)));
@@ -1169,10 +1169,10 @@ public class TextBoxManager : MonoBehaviour {
 	///LoadButton - Loads ecery & rows from the start
 	public void LoadButtons ()
 	{
-		string tempstring1 = textLines [currentLine].ToString ();
+		string tempstring1 = textLines [currentLine];
 		
 		currentLine = currentLine + 2;
-		string tempstring2 = textLines [currentLine].ToString ();
+		string tempstring2 = textLines [currentLine];
 		
 		string[] keyValue1 = tempstring1.Split ('#');
 		string[] keyValue2 = tempstring2.Split ('#');
@@ -1185,10 +1185,10 @@ public class TextBoxManager : MonoBehaviour {
 		
 		currentLine--;
 		
-		string tempstring3 = textLines [currentLine].ToString ();
+		string tempstring3 = textLines [currentLine];
 		
 		currentLine = currentLine + 2;
-		string tempstring4 = textLines [currentLine].ToString ();
+		string tempstring4 = textLines [currentLine];
 		
 		string[] keyValue3 = tempstring3.Split ('>');
 		string[] keyValue4 = tempstring4.Split ('>');
@@ -1223,7 +1223,7 @@ public class TextBoxManager : MonoBehaviour {
 	///LoadgoToChapter - load the behavior of -> when game restarts
 	public void LoadGoToChapter ()
 	{
-		string tempstring = textLines [currentLine].ToString ();
+		string tempstring = textLines [currentLine];
 		string[] keyValue = tempstring.Split ('>');
 		
 		goToChapter = keyValue [1];
@@ -1253,7 +1253,7 @@ public class TextBoxManager : MonoBehaviour {
 		Transform spawnedImage = EZ_PoolManager.Spawn (prefabImage, transform.position, transform.rotation);
 		spawnedImage.transform.SetParent (grid.transform, false);
 		
-		string tempstring1 = textLines [currentLine].ToString ();
+		string tempstring1 = textLines [currentLine];
 		string[] keyValue1 = tempstring1.Split (':');
 		imageName = keyValue1 [1];
 		
@@ -1267,7 +1267,7 @@ public class TextBoxManager : MonoBehaviour {
 		Transform spawnedAudioMessage = EZ_PoolManager.Spawn (prefabAudio, transform.position, transform.rotation);
 		spawnedAudioMessage.transform.SetParent (grid.transform, false);
 		
-		string tempstring1 = textLines [currentLine].ToString ();
+		string tempstring1 = textLines [currentLine];
 		string[] keyValue1 = tempstring1.Split (':');
 		audioName = keyValue1 [1];
 
