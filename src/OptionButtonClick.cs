@@ -102,8 +102,7 @@ public class OptionButtonClick : MonoBehaviour
         theTextBox.buttonRight.GetComponent<OptionButtonClick>().isClicked = true;
 
         // The first line equal to the marker becomes the current line.
-        int targetLength = System.Array.IndexOf(theTextBox.textLines, targetChapterLine);
-        theTextBox.currentLine = targetLength;
+        theTextBox.currentLine = System.Array.IndexOf(theTextBox.textLines, targetChapterLine);
 
         theTextBox.CallWaitGifNextFromButtonClick();
 

@@ -694,13 +694,10 @@ public class TextBoxManager : MonoBehaviour {
 	///Chapter namings buttons who starts with -> then jumps to the proper starting with a %
 	public void GoToChapter ()
 	{
-		string tempstring = textLines [currentLine];
-		string[] keyValue = tempstring.Split ('>');
+		string[] keyValue = textLines [currentLine].Split ('>');
 		
 		goToChapter = keyValue [1];
-		string goToChapter2 = ("%" + goToChapter);
-		
-		int lineOfChapter = Array.IndexOf (textLines, goToChapter2);
+		int lineOfChapter = Array.IndexOf (textLines, "%" + goToChapter);
 		
 		currentLine = lineOfChapter;
 		NextTextLine ();
@@ -712,8 +709,7 @@ public class TextBoxManager : MonoBehaviour {
 		Transform spawnedImage = EZ_PoolManager.Spawn (prefabImage, transform.position, transform.rotation);
 		spawnedImage.transform.SetParent (grid.transform, false);
 		
-		string tempstring1 = textLines [currentLine];
-		string[] keyValue1 = tempstring1.Split (':');
+		string[] keyValue1 = textLines [currentLine].Split (':');
 		imageName = keyValue1 [1];
 		
 		Transform spawnedImageHolder = spawnedImage.transform.Find ("Panel_ImageHolder");
@@ -729,14 +725,10 @@ public class TextBoxManager : MonoBehaviour {
 	///UpdateMap method placing the onPageMap's currentLocationIcon's position based on the MapX and MapY values providet
 	public void UpdateMap ()
 	{
-		string tempstring = textLines [currentLine];
-		string[] keyValue = tempstring.Split (':');
+		string[] keyValue = textLines [currentLine].Split (':');
 		
-		string mapNameX = keyValue [1];
-		string mapNameY = keyValue [2];
-
-		float mapX = float.Parse (mapNameX);
-		float mapY = float.Parse (mapNameY);
+		float mapX = float.Parse (keyValue [1]);
+		float mapY = float.Parse (keyValue [2]);
 
 		currentLocation.localPosition = new Vector3 (mapX, mapY, 0);
 	}
@@ -747,8 +739,7 @@ public class TextBoxManager : MonoBehaviour {
 		Transform spawnedAudioMessage = EZ_PoolManager.Spawn (prefabAudio, transform.position, transform.rotation);
 		spawnedAudioMessage.transform.SetParent (grid.transform, false);
 		
-		string tempstring1 = textLines [currentLine];
-		string[] keyValue1 = tempstring1.Split (':');
+		string[] keyValue1 = textLines [currentLine].Split (':');
 		audioName = keyValue1 [1];
 
 		spawnedAudioMessage.gameObject.GetComponentInChildren<AudioMessage> ().audioFileName = audioName;
@@ -763,8 +754,7 @@ public class TextBoxManager : MonoBehaviour {
 	///ChangeGameMusic method starting with +GameMusic -- Loading fades to the gamemussic gameobject
 	public void ChangeGameMusic ()
 	{
-		string tempstring1 = textLines [currentLine];
-		string[] keyValue1 = tempstring1.Split (':');
+		string[] keyValue1 = textLines [currentLine].Split (':');
 		string gameMusicAudioName = keyValue1 [1];
 
 		gameMusic.GetComponent<AudioSource>().clip = Resources.Load("Audio/"+gameMusicAudioName) as AudioClip;
@@ -775,8 +765,7 @@ public class TextBoxManager : MonoBehaviour {
 	//Also setting up the red/green icons
 	public void Wait ()
 	{
-		string tempstring = textLines [currentLine];
-		string[] keyValue = tempstring.Split (':');
+		string[] keyValue = textLines [currentLine].Split (':');
 		
 		Int32.TryParse (keyValue [1], out gameWaitSecs);
 
@@ -888,8 +877,7 @@ public class TextBoxManager : MonoBehaviour {
 		Transform spawnedWaitFastModeOn = EZ_PoolManager.Spawn (prefabWaitFastModeOn, transform.position, transform.rotation);
 		spawnedWaitFastModeOn.transform.SetParent (grid.transform, false);
 
-		string tempstring = textLines [currentLine];
-		string[] keyValue = tempstring.Split (':');
+		string[] keyValue = textLines [currentLine].Split (':');
 
 		int waitTime = int.Parse (keyValue [1]);
 
@@ -1223,13 +1211,10 @@ public class TextBoxManager : MonoBehaviour {
 	///LoadgoToChapter - load the behavior of -> when game restarts
 	public void LoadGoToChapter ()
 	{
-		string tempstring = textLines [currentLine];
-		string[] keyValue = tempstring.Split ('>');
+		string[] keyValue = textLines [currentLine].Split ('>');
 		
 		goToChapter = keyValue [1];
-		string goToChapter2 = ("%" + goToChapter);
-		
-		int lineOfChapter = Array.IndexOf (textLines, goToChapter2);
+		int lineOfChapter = Array.IndexOf (textLines, "%" + goToChapter);
 		
 		currentLine = lineOfChapter;
 	}
@@ -1253,8 +1238,7 @@ public class TextBoxManager : MonoBehaviour {
 		Transform spawnedImage = EZ_PoolManager.Spawn (prefabImage, transform.position, transform.rotation);
 		spawnedImage.transform.SetParent (grid.transform, false);
 		
-		string tempstring1 = textLines [currentLine];
-		string[] keyValue1 = tempstring1.Split (':');
+		string[] keyValue1 = textLines [currentLine].Split (':');
 		imageName = keyValue1 [1];
 		
 		Transform spawnedImageHolder = spawnedImage.transform.Find ("Panel_ImageHolder");
@@ -1267,8 +1251,7 @@ public class TextBoxManager : MonoBehaviour {
 		Transform spawnedAudioMessage = EZ_PoolManager.Spawn (prefabAudio, transform.position, transform.rotation);
 		spawnedAudioMessage.transform.SetParent (grid.transform, false);
 		
-		string tempstring1 = textLines [currentLine];
-		string[] keyValue1 = tempstring1.Split (':');
+		string[] keyValue1 = textLines [currentLine].Split (':');
 		audioName = keyValue1 [1];
 
 		spawnedAudioMessage.gameObject.GetComponentInChildren<AudioMessage> ().audioFileName = audioName;
