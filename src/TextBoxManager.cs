@@ -319,7 +319,7 @@ public class TextBoxManager : MonoBehaviour {
 				NotificationManager.CancelAll ();
 
 				var notiSendTime = 0;
-				int variableStopper = 0;
+				int linesAhead = 0;
 
 				DecideTypeOfTextLine ();
 				TypeOfLineAfter ();
@@ -336,14 +336,14 @@ public class TextBoxManager : MonoBehaviour {
 
 						notiSendTime = 5;
 
-						while (variableStopper != 3
+						while (linesAhead != 3
 							&& (typeOfLineAfter == "Speech"
 								|| typeOfLineAfter == "Image"
 								|| typeOfLineAfter == "Map"
 								|| typeOfLineAfter == "Audio"
 								|| typeOfLineAfter == "GameMusic")) {
 				
-							variableStopper++;
+							linesAhead++;
 
 							currentLine++;
 							DecideTypeOfTextLine ();
@@ -657,13 +657,13 @@ public class TextBoxManager : MonoBehaviour {
 			animatorButtons.SetTrigger ("FadeIn");
 		}
 		
-		string tempstring1 = textLines [currentLine];
+		string leftOptionLine = textLines [currentLine];
 		
 		currentLine = currentLine + 2;
-		string tempstring2 = textLines [currentLine];
+		string rightOptionLine = textLines [currentLine];
 		
-		string[] keyValue1 = tempstring1.Split ('#');
-		string[] keyValue2 = tempstring2.Split ('#');
+		string[] keyValue1 = leftOptionLine.Split ('#');
+		string[] keyValue2 = rightOptionLine.Split ('#');
 		
 		buttonLeftString = keyValue1 [1];
 		buttonRightString = keyValue2 [1];
@@ -679,13 +679,13 @@ public class TextBoxManager : MonoBehaviour {
 	{
 		currentLine--;
 		
-		string tempstring1 = textLines [currentLine];
+		string leftChapterLine = textLines [currentLine];
 		
 		currentLine = currentLine + 2;
-		string tempstring2 = textLines [currentLine];
+		string rightChapterLine = textLines [currentLine];
 		
-		string[] keyValue1 = tempstring1.Split ('>');
-		string[] keyValue2 = tempstring2.Split ('>');
+		string[] keyValue1 = leftChapterLine.Split ('>');
+		string[] keyValue2 = rightChapterLine.Split ('>');
 		
 		leftButtonChapter = keyValue1 [1];
 		rightButtonChapter = keyValue2 [1];
@@ -709,8 +709,8 @@ public class TextBoxManager : MonoBehaviour {
 		Transform spawnedImage = EZ_PoolManager.Spawn (prefabImage, transform.position, transform.rotation);
 		spawnedImage.transform.SetParent (grid.transform, false);
 		
-		string[] keyValue1 = textLines [currentLine].Split (':');
-		imageName = keyValue1 [1];
+		string[] keyValue = textLines [currentLine].Split (':');
+		imageName = keyValue [1];
 		
 		Transform spawnedImageHolder = spawnedImage.transform.Find ("Panel_ImageHolder");
 		spawnedImageHolder.GetChild (0).GetComponentInChildren<Image> ().sprite = Resources.Load <Sprite> ("Images/" + imageName);
@@ -739,8 +739,8 @@ public class TextBoxManager : MonoBehaviour {
 		Transform spawnedAudioMessage = EZ_PoolManager.Spawn (prefabAudio, transform.position, transform.rotation);
 		spawnedAudioMessage.transform.SetParent (grid.transform, false);
 		
-		string[] keyValue1 = textLines [currentLine].Split (':');
-		audioName = keyValue1 [1];
+		string[] keyValue = textLines [currentLine].Split (':');
+		audioName = keyValue [1];
 
 		spawnedAudioMessage.gameObject.GetComponentInChildren<AudioMessage> ().audioFileName = audioName;
 
@@ -754,8 +754,8 @@ public class TextBoxManager : MonoBehaviour {
 	///ChangeGameMusic method starting with +GameMusic -- Loading fades to the gamemussic gameobject
 	public void ChangeGameMusic ()
 	{
-		string[] keyValue1 = textLines [currentLine].Split (':');
-		string gameMusicAudioName = keyValue1 [1];
+		string[] keyValue = textLines [currentLine].Split (':');
+		string gameMusicAudioName = keyValue [1];
 
 		gameMusic.GetComponent<AudioSource>().clip = Resources.Load("Audio/"+gameMusicAudioName) as AudioClip;
 		gameMusic.GetComponent<AudioSource>().Play();
@@ -923,15 +923,15 @@ public class TextBoxManager : MonoBehaviour {
 		DecideTypeOfTextLine ();
 		//If the next line is a SPEECH - calculate the wait time until next line appears
 		if (typeOfLine == "Speech") {
-			int tempstring1 = textLines [currentLine].Length;
+			int lineLength = textLines [currentLine].Length;
 	
-			if (tempstring1 < 10) {
+			if (lineLength < 10) {
 				waitSecForNextLine = (readTimeShortest + (UnityEngine.Random.Range (-0.1f, 0.1f)));
-			} else if (tempstring1 >= 10 && tempstring1 < 30) {
+			} else if (lineLength >= 10 && lineLength < 30) {
 				waitSecForNextLine = (readTimeShort + (UnityEngine.Random.Range (-0.2f, 0.2f)));
-			} else if (tempstring1 >= 30 && tempstring1 < 75) {
+			} else if (lineLength >= 30 && lineLength < 75) {
 				waitSecForNextLine = (readTimeMedium + (UnityEngine.Random.Range (-0.3f, 0.3f)));
-			} else if (tempstring1 >= 75 && tempstring1 < 150) {
+			} else if (lineLength >= 75 && lineLength < 150) {
 				waitSecForNextLine = (readTimeLong + (UnityEngine.Random.Range (-0.3f, 0.3f)));
 			} else {
 				waitSecForNextLine = (readTimeLongest + (UnityEngine.Random.Range (-0.3f, 0.3f)));
@@ -1157,43 +1157,43 @@ public class TextBoxManager : MonoBehaviour {
 	///LoadButton - Loads ecery & rows from the start
 	public void LoadButtons ()
 	{
-		string tempstring1 = textLines [currentLine];
+		string leftOptionLine = textLines [currentLine];
 		
 		currentLine = currentLine + 2;
-		string tempstring2 = textLines [currentLine];
+		string rightOptionLine = textLines [currentLine];
 		
-		string[] keyValue1 = tempstring1.Split ('#');
-		string[] keyValue2 = tempstring2.Split ('#');
+		string[] keyValue1 = leftOptionLine.Split ('#');
+		string[] keyValue2 = rightOptionLine.Split ('#');
 		
 		string buttonLeftName = keyValue1 [1];
 		string buttonRightName = keyValue2 [1];
 		
-		Transform spawnedButtons = EZ_PoolManager.Spawn (prefabSpeechMe, transform.position, transform.rotation);
-		spawnedButtons.transform.SetParent (grid.transform, false);
+		Transform spawnedSpeechMe = EZ_PoolManager.Spawn (prefabSpeechMe, transform.position, transform.rotation);
+		spawnedSpeechMe.transform.SetParent (grid.transform, false);
 		
 		currentLine--;
 		
-		string tempstring3 = textLines [currentLine];
+		string leftChapterLine = textLines [currentLine];
 		
 		currentLine = currentLine + 2;
-		string tempstring4 = textLines [currentLine];
+		string rightChapterLine = textLines [currentLine];
 		
-		string[] keyValue3 = tempstring3.Split ('>');
-		string[] keyValue4 = tempstring4.Split ('>');
+		string[] keyValue3 = leftChapterLine.Split ('>');
+		string[] keyValue4 = rightChapterLine.Split ('>');
 		
 		leftButtonChapter = keyValue3 [1];
 		rightButtonChapter = keyValue4 [1];
 
 		savedButton = PlayerPrefs.GetInt (currentLine + "_LINE_BUTTON", 0);
 		if (savedButton == 0) {
-			spawnedButtons.gameObject.SetActive (false);
+			spawnedSpeechMe.gameObject.SetActive (false);
 		}
 		
 		if (savedButton == 1) {
 			int lineOfChapter = Array.IndexOf (textLines, ("%" + leftButtonChapter));
 			currentLine = lineOfChapter;
 			
-			spawnedButtons.GetComponentInChildren<Text> ().text = buttonLeftName;
+			spawnedSpeechMe.GetComponentInChildren<Text> ().text = buttonLeftName;
 		}
 		
 		if (savedButton == 2) {
@@ -1202,7 +1202,7 @@ public class TextBoxManager : MonoBehaviour {
 			int lineOfChapter = Array.IndexOf (textLines, ("%" + rightButtonChapter));
 			currentLine = lineOfChapter;
 
-			spawnedButtons.GetComponentInChildren<Text> ().text = buttonRightName;
+			spawnedSpeechMe.GetComponentInChildren<Text> ().text = buttonRightName;
 		}
 
 		withAvatar = true;
@@ -1238,8 +1238,8 @@ public class TextBoxManager : MonoBehaviour {
 		Transform spawnedImage = EZ_PoolManager.Spawn (prefabImage, transform.position, transform.rotation);
 		spawnedImage.transform.SetParent (grid.transform, false);
 		
-		string[] keyValue1 = textLines [currentLine].Split (':');
-		imageName = keyValue1 [1];
+		string[] keyValue = textLines [currentLine].Split (':');
+		imageName = keyValue [1];
 		
 		Transform spawnedImageHolder = spawnedImage.transform.Find ("Panel_ImageHolder");
 		spawnedImageHolder.GetChild (0).GetComponentInChildren<Image> ().sprite = Resources.Load <Sprite> ("Images/" + imageName);
@@ -1251,8 +1251,8 @@ public class TextBoxManager : MonoBehaviour {
 		Transform spawnedAudioMessage = EZ_PoolManager.Spawn (prefabAudio, transform.position, transform.rotation);
 		spawnedAudioMessage.transform.SetParent (grid.transform, false);
 		
-		string[] keyValue1 = textLines [currentLine].Split (':');
-		audioName = keyValue1 [1];
+		string[] keyValue = textLines [currentLine].Split (':');
+		audioName = keyValue [1];
 
 		spawnedAudioMessage.gameObject.GetComponentInChildren<AudioMessage> ().audioFileName = audioName;
 	}
