@@ -1,6 +1,6 @@
 /*
  * Stand-in for the device's local notification plugin: each notification is kept as scheduled, with
- * the time it is due, and printed. There is no device here to show it.
+ * its delay, and printed. There is no device here to show it.
  */
 using System;
 using System.Collections.Generic;
